@@ -169,7 +169,7 @@ namespace InterMsg
 						// Weapons have their own luck formatter, so that luck on a weapon can be
 						// rendered differently from luck on armour.
 						if (InterItemDef.IsWeapon(item.mTypeID)) {
-                            info = tip_make_equip_base_adv_contrastColor_for_luck_weapon(PromptString.cColorValueAdv, PromptString.cItemTipLuck, luck, 0, item_Icontrast.mLuck, "", get_equip_plus_attr(item, item_define, "mLuck"), 0);
+                            info = tip_make_equip_base_adv_contrastColor_for_luck_weapon(PromptString.cColorValueAdv, PromptString.cItemTipLuck, luck, 0, luck_contrast, "", get_equip_plus_attr(item, item_define, "mLuck"), 0);
                             if (info.Length > 0)
                             {
                                 if (TipInfo.Length > 0)
@@ -180,7 +180,7 @@ namespace InterMsg
                                 TipInfo += info;
                             }
 						} else {
-                            info = tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemTipLuck, luck, 0, item_Icontrast.mLuck, "", get_equip_plus_attr(item, item_define, "mLuck"), 0);
+                            info = tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemTipLuck, luck, 0, luck_contrast, "", get_equip_plus_attr(item, item_define, "mLuck"), 0);
                             if (info.Length > 0)
                             {
                                 if (TipInfo.Length > 0)

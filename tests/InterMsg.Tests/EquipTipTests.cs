@@ -38,6 +38,10 @@ namespace InterMsg.Tests
 			Assert.Equal ("[ff0000]攻击: 2-9[-]<br>[00ff00]幸运+4[-]<br>[ff0000]生命值: 70[-]<br>" + B + "魔法躲避: 30%[-]",
 			              client.tip_make_item (WeaponItem (), Weapon (), contrast, contrastDef, true, -1));
 			Assert.Equal (Plain, client.tip_make_item (WeaponItem (), Weapon (), null, contrastDef, true, -1));
+			// Luck is set against the contrast's net luck: 10 + 1 - 0 beats 4, on weapon and armour.
+			contrastDef.mLuck = 10;
+			Assert.StartsWith ("[ff0000]攻击: 2-9[-]<br>[ff0000]幸运+4[-]", client.tip_make_item (WeaponItem (), Weapon (), contrast, contrastDef, true, -1));
+			Assert.Equal ("[ff0000]幸运: 3[-]", client.tip_make_item (new InterItem { mTypeID = 101 }, new InterItemDef { mLuck = 3 }, contrast, contrastDef, true, -1));
 		}
 
 		[Fact]
