@@ -8,7 +8,7 @@ namespace InterMsg
 {
 	public partial class InterClient
 	{
-		private string tip_make_equip_base (InterItem item, InterItemDef item_define, InterItem item_Icontrast, InterItemDef item_define_contrast, bool ChangeColor, int targetId)
+		private string tip_make_equip_base (InterItem item, InterItemDef item_define, InterItem item_contrast, InterItemDef item_define_contrast, bool ChangeColor, int targetId)
 		{
 			string TipInfo = "";
 			string info = "";
@@ -118,7 +118,7 @@ namespace InterMsg
 			// The comparison layout is used only when colouring is asked for and both the contrast
 			// item and its definition are present. Otherwise the plain layout below is used, so
 			// the contrast objects are never touched.
-			if (ChangeColor && item_Icontrast != null && item_define_contrast != null) {
+			if (ChangeColor && item_contrast != null && item_define_contrast != null) {
                 // The wash-pray bonus goes to the minimum when it targets the low end (addDC) and
                 // to the maximum when it targets the high end (addDCMax). Only the contrast item's
                 // maximum is passed in for comparison.
@@ -164,7 +164,7 @@ namespace InterMsg
 					// example 3 + 2 - 1 gives 4. A negative total is shown on the unluck line as a
 					// positive size.
 					luck = item_define.mLuck + item.mLuck - item_define.mCurse;
-                    int luck_contrast = item_define_contrast.mLuck + item_Icontrast.mLuck - item_define_contrast.mCurse;
+                    int luck_contrast = item_define_contrast.mLuck + item_contrast.mLuck - item_define_contrast.mCurse;
 					if (luck >= 0) {
 						// Weapons have their own luck formatter, so that luck on a weapon can be
 						// rendered differently from luck on armour.
@@ -285,7 +285,7 @@ namespace InterMsg
 
                 // Accuracy combines the definition value with the item's own mPAccuracy, on both
                 // the shown item and the contrast item.
-                info = tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemTipAcc, item_define.mAccuracy + item.mPAccuracy, 0, item_define_contrast.mAccuracy + item_Icontrast.mPAccuracy,
+                info = tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemTipAcc, item_define.mAccuracy + item.mPAccuracy, 0, item_define_contrast.mAccuracy + item_contrast.mPAccuracy,
 					                               "", get_equip_plus_attr(item, item_define, "Accuracy"), 0);
 				if (info.Length > 0)
 				{
@@ -297,7 +297,7 @@ namespace InterMsg
 					TipInfo += info;
 				}
 				
-				info = tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemTipDodge, item_define.mDodge + item.mPDodge, 0, item_define_contrast.mDodge + item_Icontrast.mPDodge,
+				info = tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemTipDodge, item_define.mDodge + item.mPDodge, 0, item_define_contrast.mDodge + item_contrast.mPDodge,
 					                               "", get_equip_plus_attr(item, item_define, "Dodge"), 0);
 				if (info.Length > 0)
 				{
@@ -313,7 +313,7 @@ namespace InterMsg
                 // or less, and no plus-attribute part is passed.
                 if (item.mCritRate > 0)
                 {
-                    info = tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemCriteRate, item.mCritRate, 0, item_Icontrast.mCritRate,
+                    info = tip_make_equip_base_adv_contrastColor(PromptString.cColorValueAdv, PromptString.cItemCriteRate, item.mCritRate, 0, item_contrast.mCritRate,
                                                    "", 0, 0);
                     if (info.Length > 0)
                     {

@@ -19,9 +19,9 @@ namespace InterMsg
 		/// The tip of an item: its stats, plain or compared with the contrast item, its random extra
 		/// attributes, its artifact description and its soul-chain section.
 		/// </summary>
-		public string tip_make_item (InterItem item, InterItemDef item_define, InterItem item_Icontrast, InterItemDef item_define_contrast, bool ChangeColor, int targetId)
+		public string tip_make_item (InterItem item, InterItemDef item_define, InterItem item_contrast, InterItemDef item_define_contrast, bool ChangeColor, int targetId)
 		{
-			return tip_join (tip_make_equip_base (item, item_define, item_Icontrast, item_define_contrast, ChangeColor, targetId),
+			return tip_join (tip_make_equip_base (item, item_define, item_contrast, item_define_contrast, ChangeColor, targetId),
 			                 tip_make_equip_base_rune (item, item_define),
 			                 tip_make_equip_ShenQi (item_define),
 			                 tip_make_ling_hun_suo_lian (item, item_define, targetId));
