@@ -651,95 +651,95 @@ namespace InterMsg
 		/// </summary>
 		private string tip_make_equip_base_rune (InterItem item, InterItemDef item_define)
 		{
-			string str1 = "";
-			string str2 = "";
-			string str3 = "";
-			string str4 = "";
-            string str5 = "";
+			string line = "";
+			string mainLines = "";
+			string otherLines = "";
+			string valueText = "";
+            string mappedText = "";
 			foreach (KeyValuePair<int, string> kvp in item.mExtraAttr) 
 			{
 				InterItemExtraInfo.ExtraType type = (InterItemExtraInfo.ExtraType)kvp.Key;
-				InterItemExtraInfo.ExtraType tplType = InterItemExtraInfo.GetMappingType(type);
+				InterItemExtraInfo.ExtraType mappedType = InterItemExtraInfo.GetMappingType(type);
 				// Types whose mapping is eEIT_NONE are left out of the tooltip entirely.
-				if(tplType != InterItemExtraInfo.ExtraType.eEIT_NONE)
+				if(mappedType != InterItemExtraInfo.ExtraType.eEIT_NONE)
 				{
 					float value = 0;
-					float tplValue = 0;
+					float mappedValue = 0;
 					//计算百分比值
 					if(InterItemExtraInfo.TypeUnitIsPer(type))
 					{
 						// Percentage-type values are stored in tenths, so "125" is shown as 12.5%.
 						if(float.TryParse(kvp.Value, out value))
 						{
-							str4 = (value / 10) + "%";
+							valueText = (value / 10) + "%";
 						}
 					}
 					else
 					{
-						str4 = kvp.Value;
+						valueText = kvp.Value;
 					}
 
 					// The mapped type gives the other end of a range and is read from the same
 					// attribute dictionary, in the same unit as its own type.
-					if(InterItemExtraInfo.TypeUnitIsPer(tplType))
+					if(InterItemExtraInfo.TypeUnitIsPer(mappedType))
 					{
-						if(item.mExtraAttr.ContainsKey((int)tplType) && float.TryParse(item.mExtraAttr[(int)tplType], out tplValue))
+						if(item.mExtraAttr.ContainsKey((int)mappedType) && float.TryParse(item.mExtraAttr[(int)mappedType], out mappedValue))
 						{
-							str5 = (tplValue / 10) + "%";
+							mappedText = (mappedValue / 10) + "%";
 						}
 					}
-					else if(item.mExtraAttr.ContainsKey((int)tplType))
+					else if(item.mExtraAttr.ContainsKey((int)mappedType))
 					{
-						str5 = item.mExtraAttr[(int)tplType];
+						mappedText = item.mExtraAttr[(int)mappedType];
 					}
 					if(InterItemExtraInfo.IsMainAtt(type, item_define))
 					{
 						// A type that maps to itself is a single value shown as "+v". Otherwise it
 						// shows "v-max" when the mapped entry exists, or "v-?" when it does not.
-						if(tplType == type)
+						if(mappedType == type)
 						{
-							str1 = "[d80bd6]" + InterItemExtraInfo.ExtraTypeName[type] + ": +" + str4 +"[-]";
+							line = "[d80bd6]" + InterItemExtraInfo.ExtraTypeName[type] + ": +" + valueText +"[-]";
 						}
-						else if(item.mExtraAttr.ContainsKey((int)tplType))
+						else if(item.mExtraAttr.ContainsKey((int)mappedType))
 						{
-							str1 = "[d80bd6]" + InterItemExtraInfo.ExtraTypeName[type] + ": " + str4 + "-" + str5 +"[-]";
+							line = "[d80bd6]" + InterItemExtraInfo.ExtraTypeName[type] + ": " + valueText + "-" + mappedText +"[-]";
 						}
 						else
 						{
-							str1 = "[d80bd6]" + InterItemExtraInfo.ExtraTypeName[type] + ": " + str4 + "-?[-]";
+							line = "[d80bd6]" + InterItemExtraInfo.ExtraTypeName[type] + ": " + valueText + "-?[-]";
 						}
-						if (str1.Length > 0) 
+						if (line.Length > 0) 
 						{
-							if(str2.Length > 0)
+							if(mainLines.Length > 0)
 							{
-								str2 += "<br>";
+								mainLines += "<br>";
 							}
 							
-							str2 += str1;
+							mainLines += line;
 						}
 					}
 					else
 					{
-						if(tplType == type)
+						if(mappedType == type)
 						{
-							str1 = "[00b1ff]" + InterItemExtraInfo.ExtraTypeName[type] + ": +" + str4 +"[-]";
+							line = "[00b1ff]" + InterItemExtraInfo.ExtraTypeName[type] + ": +" + valueText +"[-]";
 						}
-						else if(item.mExtraAttr.ContainsKey((int)tplType))
+						else if(item.mExtraAttr.ContainsKey((int)mappedType))
 						{
-							str1 = "[00b1ff]" + InterItemExtraInfo.ExtraTypeName[type] + ": " + str4 + "-" + str5 +"[-]";
+							line = "[00b1ff]" + InterItemExtraInfo.ExtraTypeName[type] + ": " + valueText + "-" + mappedText +"[-]";
 						}
 						else
 						{
-							str1 = "[00b1ff]" + InterItemExtraInfo.ExtraTypeName[type] + ": " + str4 + "-?[-]";
+							line = "[00b1ff]" + InterItemExtraInfo.ExtraTypeName[type] + ": " + valueText + "-?[-]";
 						}
-						if (str1.Length > 0) 
+						if (line.Length > 0) 
 						{							
-							if(str3.Length > 0)
+							if(otherLines.Length > 0)
 							{
-								str3 += "<br>";
+								otherLines += "<br>";
 							}
 							
-							str3 += str1;
+							otherLines += line;
 						}
 					}
 				}
@@ -747,12 +747,12 @@ namespace InterMsg
 			
 			// The break separating the two groups is added only when there is a main-attribute
 			// group.
-			if(str2.Length > 0)
+			if(mainLines.Length > 0)
 			{
-				str2 += "<br>";
+				mainLines += "<br>";
 			}
 			
-			return str2 + str3;
+			return mainLines + otherLines;
 		}
 
 		private string tip_make_equip_ShenQi (InterItemDef item_define)
