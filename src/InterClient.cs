@@ -889,9 +889,9 @@ namespace InterMsg
 		}
 		
 		//构造字符串
-		string LingHunSuoLianBuildValueStr(int rankAttriFlag, int rankValue){
-			rankAttriFlag %= 1000;
-			switch (rankAttriFlag) {
+		string LingHunSuoLianBuildValueStr(int rankAttrFlag, int rankValue){
+			rankAttrFlag %= 1000;
+			switch (rankAttrFlag) {
 			case 101:case 102:case 103:case 104:case 105:case 106:case 107:
 			case 108:case 109:case 110:case 111:case 112:case 113:case 114:
 			case 115:case 116:
