@@ -6,7 +6,7 @@ namespace InterMsg.Tests
 {
 	static class TipClient
 	{
-		// The client of the soul-chain issue: main character 7 (job 101), ghost 9 (job 100), both tables.
+		// A client with main character 7 (job 101), ghost 9 (job 100) and both soul-chain tables.
 		public static InterClient Create ()
 		{
 			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
